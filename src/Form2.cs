@@ -327,7 +327,7 @@ namespace WindowsFormsApplication1
                             alarm_continue = true;
                             alarm_counter = 8;
                         };
-                        if (returndata.Contains("Sensor Disonnected"))
+                        if (returndata.Contains("Sensor Disconnected"))
                         {
                             data.SensorDisconnected[testions] = true;
                             alarm_continue = true;
@@ -535,6 +535,8 @@ namespace WindowsFormsApplication1
             {
                 return "error";
             }
+            if (recvBytes == 0)
+                return "error"; // the oximeter closed the connection
 
             char[] chars = new char[recvBytes];
             Decoder d = Encoding.UTF8.GetDecoder();
@@ -558,7 +560,7 @@ namespace WindowsFormsApplication1
                 if (ctrl.InvokeRequired)
                 {
                     SetTextCallback d = new SetTextCallback(setText);
-                    form.Invoke(d, form, ctrl, text);
+                    ctrl.Invoke(d, form, ctrl, text);
                 }
                 else
                 {
