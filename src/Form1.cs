@@ -54,7 +54,7 @@ namespace WindowsFormsApplication1
                     return; // the listener was stopped
                 }
 
-                this.BeginInvoke(new Action(() => AddTile(new Form2 { parent = this, soc = soc })));
+                this.BeginInvoke(new Action(() => AddTile(new Form2 { soc = soc })));
             }
         }
 
