@@ -163,306 +163,314 @@ namespace WindowsFormsApplication1
                 if (returndata.Contains("R01") || returndata.Contains("R40"))
                 {
 
-                    string returndata_FirstSegment = returndata;
-                    string[] returndata_FirstSplitted, splitparse1, splitparse2, splitparse3;
-                    string DeviceName, SerialNumber, WardString, RoomString, BedString;
-                    
-                    string year_string, month_string, day_string, hour_string, minute_string, second_string;
-                    DateTime time_stamp;
-                    int alarm_counter;
-                    bool alarm_continue;
-                    int testions;
-
-                    //III. 1. We seperate the message into 3  
-                    String[] split = { "\\&|" };
-
-                    returndata_FirstSplitted = returndata_FirstSegment.Split(split, StringSplitOptions.None);
-
-                    String stringToSplit = returndata_FirstSplitted[1];
-
-                    char[] charSeparators = new char[] { '^' };
-                    splitparse1 = stringToSplit.Split(charSeparators);
-
-                    DeviceName = splitparse1[0];
-                    SerialNumber = splitparse1[1];
-
-
-
-                    year_string = "";
-                    month_string = "";
-                    day_string = "";
-                    hour_string = "";
-                    minute_string = "";
-                    second_string = "";
-
-
-                    String firstpartOfMS = returndata_FirstSplitted[1];
-                    split = new string[] { "|||" };
-                    splitparse1 = firstpartOfMS.Split(split, StringSplitOptions.None);
-
-                    year_string = year_string + splitparse1[1][0] + splitparse1[1][1] + splitparse1[1][2] + splitparse1[1][3];
-                    month_string = month_string + splitparse1[1][4] + splitparse1[1][5];
-                    day_string = day_string + splitparse1[1][6] + splitparse1[1][7];
-                    hour_string = hour_string + splitparse1[1][8] + splitparse1[1][9];
-                    minute_string = minute_string + splitparse1[1][10] + splitparse1[1][11];
-                    second_string = second_string + splitparse1[1][12];
-                    if (splitparse1[1][13] != '-')
-                    {
-                        second_string = second_string + splitparse1[1][13];
-                    }
-
-                    time_stamp = System.DateTime.Now;
                     try
                     {
-                        time_stamp = new System.DateTime(Convert.ToInt16(year_string), Convert.ToInt16(month_string), Convert.ToInt16(day_string), Convert.ToInt16(hour_string), Convert.ToInt16(minute_string), Convert.ToInt16(second_string));
-                    }
-                    catch (Exception et)
-                    { }
+                        string returndata_FirstSegment = returndata;
+                        string[] returndata_FirstSplitted, splitparse1, splitparse2, splitparse3;
+                        string DeviceName, SerialNumber, WardString, RoomString, BedString;
+                    
+                        string year_string, month_string, day_string, hour_string, minute_string, second_string;
+                        DateTime time_stamp;
+                        int alarm_counter;
+                        bool alarm_continue;
+                        int testions;
+
+                        //III. 1. We seperate the message into 3  
+                        String[] split = { "\\&|" };
+
+                        returndata_FirstSplitted = returndata_FirstSegment.Split(split, StringSplitOptions.None);
+
+                        String stringToSplit = returndata_FirstSplitted[1];
+
+                        char[] charSeparators = new char[] { '^' };
+                        splitparse1 = stringToSplit.Split(charSeparators);
+
+                        DeviceName = splitparse1[0];
+                        SerialNumber = splitparse1[1];
 
 
-                    // get the deviceName, ward, room and bed names and setText
 
-                    string returndata_msh = returndata;
-                    split = new String[] { "PV1|1|I|" };
-                    returndata_FirstSplitted = returndata_msh.Split(split, StringSplitOptions.None);
-                    String returndata_2ndpart = returndata_FirstSplitted[1];
-                    split = new String[] { "\r" };
-                    splitparse3 = returndata_2ndpart.Split(split, StringSplitOptions.None);
-                    String returndata_2ndpart2 = splitparse3[0];
-                    split = new String[] { "^" };
-                    splitparse2 = returndata_2ndpart2.Split(split, StringSplitOptions.None);
-                    WardString = splitparse2[0];
-                    RoomString = splitparse2[1];
-                    BedString = splitparse2[2];
+                        year_string = "";
+                        month_string = "";
+                        day_string = "";
+                        hour_string = "";
+                        minute_string = "";
+                        second_string = "";
 
-                    if (FirstTime)
-                    {
-                        FirstTime = false;
-                        data.DateOfTrend = time_stamp;
+
+                        String firstpartOfMS = returndata_FirstSplitted[1];
+                        split = new string[] { "|||" };
+                        splitparse1 = firstpartOfMS.Split(split, StringSplitOptions.None);
+
+                        year_string = year_string + splitparse1[1][0] + splitparse1[1][1] + splitparse1[1][2] + splitparse1[1][3];
+                        month_string = month_string + splitparse1[1][4] + splitparse1[1][5];
+                        day_string = day_string + splitparse1[1][6] + splitparse1[1][7];
+                        hour_string = hour_string + splitparse1[1][8] + splitparse1[1][9];
+                        minute_string = minute_string + splitparse1[1][10] + splitparse1[1][11];
+                        second_string = second_string + splitparse1[1][12];
+                        if (splitparse1[1][13] != '-')
+                        {
+                            second_string = second_string + splitparse1[1][13];
+                        }
+
+                        time_stamp = System.DateTime.Now;
+                        try
+                        {
+                            time_stamp = new System.DateTime(Convert.ToInt16(year_string), Convert.ToInt16(month_string), Convert.ToInt16(day_string), Convert.ToInt16(hour_string), Convert.ToInt16(minute_string), Convert.ToInt16(second_string));
+                        }
+                        catch (Exception et)
+                        { }
+
+
+                        // get the deviceName, ward, room and bed names and setText
+
+                        string returndata_msh = returndata;
+                        split = new String[] { "PV1|1|I|" };
+                        returndata_FirstSplitted = returndata_msh.Split(split, StringSplitOptions.None);
+                        String returndata_2ndpart = returndata_FirstSplitted[1];
+                        split = new String[] { "\r" };
+                        splitparse3 = returndata_2ndpart.Split(split, StringSplitOptions.None);
+                        String returndata_2ndpart2 = splitparse3[0];
+                        split = new String[] { "^" };
+                        splitparse2 = returndata_2ndpart2.Split(split, StringSplitOptions.None);
+                        WardString = splitparse2[0];
+                        RoomString = splitparse2[1];
+                        BedString = splitparse2[2];
+
+                        if (FirstTime)
+                        {
+                            FirstTime = false;
+                            data.DateOfTrend = time_stamp;
                         
-                        testions = 0;
-                        //put this message into trend saver
-                        data.DeviceName = DeviceName;
-                        data.SerialNumber = SerialNumber;
-                        data.Ward = WardString;
-                        data.Room = RoomString;
-                        data.Bed = BedString;
-                        //ward room and bed  
-                        setText(this, Ward, "W: " + WardString);
-                        setText(this, Room, "R: " + RoomString);
-                        setText(this, Bed, "B: " + BedString);
-                    }
-                    else
-                    {
+                            testions = 0;
+                            //put this message into trend saver
+                            data.DeviceName = DeviceName;
+                            data.SerialNumber = SerialNumber;
+                            data.Ward = WardString;
+                            data.Room = RoomString;
+                            data.Bed = BedString;
+                            //ward room and bed  
+                            setText(this, Ward, "W: " + WardString);
+                            setText(this, Room, "R: " + RoomString);
+                            setText(this, Bed, "B: " + BedString);
+                        }
+                        else
+                        {
 
 
-                        testions = ((int)time_stamp.Subtract(data.DateOfTrend).TotalSeconds);
-                    }
+                            testions = ((int)time_stamp.Subtract(data.DateOfTrend).TotalSeconds);
+                        }
 
-                    if (!IsTrendSlot(testions, data.SPO2, data.Pulse, data.HighSPO2, data.LowSPO2, data.HighPulse, data.LowPulse,
-                        data.BatteryLow, data.LowPerfusion, data.SensorDefect, data.SensorOfPatient, data.SensorDisconnected,
-                        data.TooMuchLight, data.InsufficientLight, data.InterferenceDetected))
-                    {
+                        if (!IsTrendSlot(testions, data.SPO2, data.Pulse, data.HighSPO2, data.LowSPO2, data.HighPulse, data.LowPulse,
+                            data.BatteryLow, data.LowPerfusion, data.SensorDefect, data.SensorOfPatient, data.SensorDisconnected,
+                            data.TooMuchLight, data.InsufficientLight, data.InterferenceDetected))
+                        {
+                            if (returndata.Contains("R40"))
+                                send_string("MSH ACK^R40^", soc);
+                            if (returndata.Contains("R01"))
+                                send_string("MSH ACK^R01^", soc);
+                            continue;
+                        }
+
+
+
+                        // 3. handle R40 message
                         if (returndata.Contains("R40"))
+                        {
+                            alarm_counter = 0;
+                            alarm_continue = false;
+                            if (returndata.Contains("High SpO2"))
+                            {
+                                data.HighSPO2[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 1;
+                            };
+
+                            if (returndata.Contains("Low SpO2"))
+                            {
+                                data.LowSPO2[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 2;
+                            };
+                            if (returndata.Contains("High Pulse"))
+                            {
+                                data.HighPulse[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 3;
+                            };
+                            if (returndata.Contains("Low Pulse"))
+                            {
+                                data.LowPulse[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 4;
+                            };
+
+                            if (returndata.Contains("Low Battery"))
+                            {
+                                data.BatteryLow[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 5;
+                            };
+                            if (returndata.Contains("Low Perfusion"))
+                            {
+                                data.LowPerfusion[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 6;
+                            };
+                            if (returndata.Contains("Sensor Defect"))
+                            {
+                                data.SensorDefect[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 7;
+                            };
+                            if (returndata.Contains("Sensor Off Patient"))
+                            {
+                                data.SensorOfPatient[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 8;
+                            };
+                            if (returndata.Contains("Sensor Disconnected"))
+                            {
+                                data.SensorDisconnected[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 9;
+                            };
+                            if (returndata.Contains("Too Much Light"))
+                            {
+                                data.TooMuchLight[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 10;
+                            };
+                            if (returndata.Contains("Insufficient Light"))
+                            {
+                                data.InsufficientLight[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 11;
+                            };
+                            if (returndata.Contains("Interference Detected"))
+                            {
+                                data.InterferenceDetected[testions] = true;
+                                alarm_continue = true;
+                                alarm_counter = 12;
+                            };
+
+                            if (alarm_continue == true)
+                            {
+                                Add_Alarm(this, this, testions, time_stamp);
+                            }
+
+                            if (alarm_counter != 0)
+                            {
+                                Select_this_form(this, this, testions, time_stamp);
+                            }
+
                             send_string("MSH ACK^R40^", soc);
-                        if (returndata.Contains("R01"))
-                            send_string("MSH ACK^R01^", soc);
-                        continue;
-                    }
 
-
-
-                    // 3. handle R40 message
-                    if (returndata.Contains("R40"))
-                    {
-                        alarm_counter = 0;
-                        alarm_continue = false;
-                        if (returndata.Contains("High SpO2"))
-                        {
-                            data.HighSPO2[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 1;
-                        };
-
-                        if (returndata.Contains("Low SpO2"))
-                        {
-                            data.LowSPO2[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 2;
-                        };
-                        if (returndata.Contains("High Pulse"))
-                        {
-                            data.HighPulse[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 3;
-                        };
-                        if (returndata.Contains("Low Pulse"))
-                        {
-                            data.LowPulse[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 4;
-                        };
-
-                        if (returndata.Contains("Low Battery"))
-                        {
-                            data.BatteryLow[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 5;
-                        };
-                        if (returndata.Contains("Low Perfusion"))
-                        {
-                            data.LowPerfusion[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 6;
-                        };
-                        if (returndata.Contains("Sensor Defect"))
-                        {
-                            data.SensorDefect[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 7;
-                        };
-                        if (returndata.Contains("Sensor Off Patient"))
-                        {
-                            data.SensorOfPatient[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 8;
-                        };
-                        if (returndata.Contains("Sensor Disconnected"))
-                        {
-                            data.SensorDisconnected[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 9;
-                        };
-                        if (returndata.Contains("Too Much Light"))
-                        {
-                            data.TooMuchLight[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 10;
-                        };
-                        if (returndata.Contains("Insufficient Light"))
-                        {
-                            data.InsufficientLight[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 11;
-                        };
-                        if (returndata.Contains("Interference Detected"))
-                        {
-                            data.InterferenceDetected[testions] = true;
-                            alarm_continue = true;
-                            alarm_counter = 12;
-                        };
-
-                        if (alarm_continue == true)
-                        {
-                            Add_Alarm(this, this, testions, time_stamp);
                         }
-
-                        if (alarm_counter != 0)
-                        {
-                            Select_this_form(this, this, testions, time_stamp);
-                        }
-
-                        send_string("MSH ACK^R40^", soc);
-
-                    }
 
 
                     
 
-                    // 4. handle R01 message
-                    if (returndata.Contains("R01"))
+                        // 4. handle R01 message
+                        if (returndata.Contains("R01"))
+                        {
+                            if (data.NumTrend < testions + 1)
+                                data.NumTrend = testions + 1;
+                            String stringToSplitOne = returndata_FirstSplitted[1];
+
+                            //spo2
+                            String[] stringToSplitOne1 = { "MDC_PULS_OXIM_SAT_O2^MDC|" };
+
+                            splitparse1 = stringToSplitOne.Split(stringToSplitOne1, StringSplitOptions.None);
+
+                            String spo2data = splitparse1[1];
+
+                            char[] charSeparatorsone = new char[] { '|' };
+                            splitparse2 = spo2data.Split(charSeparatorsone);
+
+                            String spo2 = splitparse2[1];
+
+                            if (spo2 != "-")
+                                data.SPO2[testions] = Convert.ToByte(spo2); ;
+
+                            String spo2limits = splitparse2[3];//limit is here
+
+                            charSeparatorsone = new char[] { '-' };
+
+                            splitparse3 = spo2limits.Split(charSeparatorsone);
+
+                            string sp02LowLimit = splitparse3[1];
+
+                            string sp02HighLimit = splitparse3[0];
+
+
+
+                            //pulse
+                            String stringToSplitNum2 = returndata_FirstSplitted[1];
+
+                            String[] stringToSplitOne2 = { "_RATE^MDC|" };
+
+                            splitparse1 = stringToSplitNum2.Split(stringToSplitOne2, StringSplitOptions.None);
+
+                            String pulsedata = splitparse1[1];
+
+                            charSeparatorsone = new char[] { '|' };
+                            splitparse2 = pulsedata.Split(charSeparatorsone);
+
+                            String pulselimits = splitparse2[3];//limit is here
+
+                            charSeparatorsone = new char[] { '-' };
+
+                            splitparse3 = pulselimits.Split(charSeparatorsone);
+
+                            string pulseLowLimit = splitparse3[1];
+
+                            string pulseHighLimit = splitparse3[0];
+
+                            String pulse = splitparse2[1];
+                            if (pulse != "-")
+                                data.Pulse[testions] = Convert.ToByte(pulse); ;
+
+                            if (testions > 0)
+                                if (data.Pulse[testions - 1] == 0 && data.SPO2[testions - 1] == 0 && data.SPO2[testions] != 0 && data.Pulse[testions] != 0)
+                                {
+                                    data.Pulse[testions - 1] = data.Pulse[testions];
+                                    data.SPO2[testions - 1] = data.SPO2[testions];
+                                }
+
+                            PulseHL = Convert.ToInt16(pulseHighLimit);
+
+                            PulseLL = Convert.ToInt16(pulseLowLimit);
+
+                            SpO2HL = Convert.ToInt16(sp02HighLimit);
+
+                            SpO2LL = Convert.ToInt16(sp02LowLimit);
+
+                            data.PulseHL = pulseHighLimit;
+                            data.PulseLL = pulseLowLimit;
+                            data.SPO2HL = sp02HighLimit;
+                            data.SPO2LL = sp02LowLimit;
+
+
+                            setText(this, PulseLowLimit, pulseLowLimit);
+                            setText(this, label1, pulseHighLimit);//two pulse high limit
+                            setText(this, SpO2HighLimit, sp02HighLimit);
+                            setText(this, SpO2LowLimit, sp02LowLimit);
+
+                            setText(this, PulseNumber, pulse);
+
+                            setText(this, SPO2Number, spo2);
+
+
+
+
+
+                            send_string("MSH ACK^R01^", soc);
+                        }
+                    }
+                    catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
                     {
-                        if (data.NumTrend < testions + 1)
-                            data.NumTrend = testions + 1;
-                        String stringToSplitOne = returndata_FirstSplitted[1];
-
-                        //spo2
-                        String[] stringToSplitOne1 = { "MDC_PULS_OXIM_SAT_O2^MDC|" };
-
-                        splitparse1 = stringToSplitOne.Split(stringToSplitOne1, StringSplitOptions.None);
-
-                        String spo2data = splitparse1[1];
-
-                        char[] charSeparatorsone = new char[] { '|' };
-                        splitparse2 = spo2data.Split(charSeparatorsone);
-
-                        String spo2 = splitparse2[1];
-
-                        if (spo2 != "-")
-                            data.SPO2[testions] = Convert.ToByte(spo2); ;
-
-                        String spo2limits = splitparse2[3];//limit is here
-
-                        charSeparatorsone = new char[] { '-' };
-
-                        splitparse3 = spo2limits.Split(charSeparatorsone);
-
-                        string sp02LowLimit = splitparse3[1];
-
-                        string sp02HighLimit = splitparse3[0];
-
-
-
-                        //pulse
-                        String stringToSplitNum2 = returndata_FirstSplitted[1];
-
-                        String[] stringToSplitOne2 = { "_RATE^MDC|" };
-
-                        splitparse1 = stringToSplitNum2.Split(stringToSplitOne2, StringSplitOptions.None);
-
-                        String pulsedata = splitparse1[1];
-
-                        charSeparatorsone = new char[] { '|' };
-                        splitparse2 = pulsedata.Split(charSeparatorsone);
-
-                        String pulselimits = splitparse2[3];//limit is here
-
-                        charSeparatorsone = new char[] { '-' };
-
-                        splitparse3 = pulselimits.Split(charSeparatorsone);
-
-                        string pulseLowLimit = splitparse3[1];
-
-                        string pulseHighLimit = splitparse3[0];
-
-                        String pulse = splitparse2[1];
-                        if (pulse != "-")
-                            data.Pulse[testions] = Convert.ToByte(pulse); ;
-
-                        if (testions > 0)
-                            if (data.Pulse[testions - 1] == 0 && data.SPO2[testions - 1] == 0 && data.SPO2[testions] != 0 && data.Pulse[testions] != 0)
-                            {
-                                data.Pulse[testions - 1] = data.Pulse[testions];
-                                data.SPO2[testions - 1] = data.SPO2[testions];
-                            }
-
-                        PulseHL = Convert.ToInt16(pulseHighLimit);
-
-                        PulseLL = Convert.ToInt16(pulseLowLimit);
-
-                        SpO2HL = Convert.ToInt16(sp02HighLimit);
-
-                        SpO2LL = Convert.ToInt16(sp02LowLimit);
-
-                        data.PulseHL = pulseHighLimit;
-                        data.PulseLL = pulseLowLimit;
-                        data.SPO2HL = sp02HighLimit;
-                        data.SPO2LL = sp02LowLimit;
-
-
-                        setText(this, PulseLowLimit, pulseLowLimit);
-                        setText(this, label1, pulseHighLimit);//two pulse high limit
-                        setText(this, SpO2HighLimit, sp02HighLimit);
-                        setText(this, SpO2LowLimit, sp02LowLimit);
-
-                        setText(this, PulseNumber, pulse);
-
-                        setText(this, SPO2Number, spo2);
-
-
-
-
-
+                        // a message cut short or without a segment that the parser reads: acknowledged as an unknown one
                         send_string("MSH ACK^R01^", soc);
                     }
 
@@ -484,7 +492,7 @@ namespace WindowsFormsApplication1
                 }
             }
             this.IsConnect = false;
-            this.BackColor = Color.LightGray;
+            this.Invoke(new Action(() => this.BackColor = Color.LightGray));
         }
 
 
@@ -733,8 +741,14 @@ namespace WindowsFormsApplication1
             IFormatter formatter = new BinaryFormatter();
             formatter.Binder = new TrendDataBinder();
             Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None);
-            data = (TrendData)formatter.Deserialize(stream);
-            stream.Close();
+            try
+            {
+                data = (TrendData)formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
             return data;
         }
 

@@ -177,6 +177,21 @@ public class StationTests : IDisposable
     }
 
     [Fact]
+    public void Reading_AMessageCutShortOrWithoutASegmentIsAcknowledgedAndTheTileGoesOn()
+    {
+        Socket client = Connect();
+        Form2 tile = Tiles()[0];
+        string reading = R01(t0, "95", "70");
+
+        Assert.Equal("MSH ACK^R01^", Send(client, reading.Replace("PV1|1|I|ICU^12^3\r", "")));
+        Assert.Equal("MSH ACK^R01^", Send(client, reading.Substring(0, reading.Length - 5))); // ends in the pulse limits "120-"
+        Assert.Equal("MSH ACK^R01^", Send(client, R01(t0.AddSeconds(1), "97", "72")));
+
+        Assert.True(tile.childThread.IsAlive);
+        Assert.Equal("97", tile.SPO2Number.Text);
+    }
+
+    [Fact]
     public void Reading_OutsideTheTrendDayIsAcknowledgedAndNotStored()
     {
         Socket client = Connect();
@@ -304,12 +319,15 @@ public class StationTests : IDisposable
         Socket client = Connect();
         Form2 tile = Tiles()[0];
         Send(client, R01(t0, "95", "70"));
+        int coloredOn = 0;
+        tile.BackColorChanged += (s, e) => coloredOn = System.Threading.Thread.CurrentThread.ManagedThreadId;
 
         client.Close();
 
         WaitFor(() => !tile.childThread.IsAlive);
         Assert.False(tile.IsConnect);
         Assert.Equal(Color.LightGray, tile.BackColor);
+        Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, coloredOn); // on the UI thread, not the reader's
         Connect();
     }
 
