@@ -492,7 +492,15 @@ namespace WindowsFormsApplication1
                 }
             }
             this.IsConnect = false;
-            this.Invoke(new Action(() => this.BackColor = Color.LightGray));
+            try
+            {
+                this.BeginInvoke(new Action(() => this.BackColor = Color.LightGray));
+            }
+            catch (InvalidOperationException)
+            {
+                // the tile was closed meanwhile: under Mono the reader can outlive the Abort of Form2_FormClosing
+                // (hence BeginInvoke, which waits on no message loop that may be gone)
+            }
         }
 
 

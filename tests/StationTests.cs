@@ -189,6 +189,10 @@ public class StationTests : IDisposable
 
         Assert.True(tile.childThread.IsAlive);
         Assert.Equal("97", tile.SPO2Number.Text);
+
+        Click(tile, MouseButtons.Right);
+        station.closeToolStripMenuItem.PerformClick();
+        WaitFor(() => !tile.childThread.IsAlive); // closing the tile still ends its reader
     }
 
     [Fact]
@@ -324,7 +328,7 @@ public class StationTests : IDisposable
 
         client.Close();
 
-        WaitFor(() => !tile.childThread.IsAlive);
+        WaitFor(() => !tile.childThread.IsAlive && tile.BackColor == Color.LightGray);
         Assert.False(tile.IsConnect);
         Assert.Equal(Color.LightGray, tile.BackColor);
         Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, coloredOn); // on the UI thread, not the reader's
