@@ -173,7 +173,7 @@ namespace WindowsFormsApplication1
                         DateTime time_stamp;
                         int alarm_counter;
                         bool alarm_continue;
-                        int testions;
+                        int trendSlot;
 
                         //III. 1. We seperate the message into 3  
                         String[] split = { "\\&|" };
@@ -242,7 +242,7 @@ namespace WindowsFormsApplication1
                             FirstTime = false;
                             data.DateOfTrend = time_stamp;
                         
-                            testions = 0;
+                            trendSlot = 0;
                             //put this message into trend saver
                             data.DeviceName = DeviceName;
                             data.SerialNumber = SerialNumber;
@@ -258,10 +258,10 @@ namespace WindowsFormsApplication1
                         {
 
 
-                            testions = ((int)time_stamp.Subtract(data.DateOfTrend).TotalSeconds);
+                            trendSlot = ((int)time_stamp.Subtract(data.DateOfTrend).TotalSeconds);
                         }
 
-                        if (!IsTrendSlot(testions, data.SPO2, data.Pulse, data.HighSPO2, data.LowSPO2, data.HighPulse, data.LowPulse,
+                        if (!IsTrendSlot(trendSlot, data.SPO2, data.Pulse, data.HighSPO2, data.LowSPO2, data.HighPulse, data.LowPulse,
                             data.BatteryLow, data.LowPerfusion, data.SensorDefect, data.SensorOfPatient, data.SensorDisconnected,
                             data.TooMuchLight, data.InsufficientLight, data.InterferenceDetected))
                         {
@@ -281,87 +281,87 @@ namespace WindowsFormsApplication1
                             alarm_continue = false;
                             if (returndata.Contains("High SpO2"))
                             {
-                                data.HighSPO2[testions] = true;
+                                data.HighSPO2[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 1;
                             };
 
                             if (returndata.Contains("Low SpO2"))
                             {
-                                data.LowSPO2[testions] = true;
+                                data.LowSPO2[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 2;
                             };
                             if (returndata.Contains("High Pulse"))
                             {
-                                data.HighPulse[testions] = true;
+                                data.HighPulse[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 3;
                             };
                             if (returndata.Contains("Low Pulse"))
                             {
-                                data.LowPulse[testions] = true;
+                                data.LowPulse[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 4;
                             };
 
                             if (returndata.Contains("Low Battery"))
                             {
-                                data.BatteryLow[testions] = true;
+                                data.BatteryLow[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 5;
                             };
                             if (returndata.Contains("Low Perfusion"))
                             {
-                                data.LowPerfusion[testions] = true;
+                                data.LowPerfusion[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 6;
                             };
                             if (returndata.Contains("Sensor Defect"))
                             {
-                                data.SensorDefect[testions] = true;
+                                data.SensorDefect[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 7;
                             };
                             if (returndata.Contains("Sensor Off Patient"))
                             {
-                                data.SensorOfPatient[testions] = true;
+                                data.SensorOfPatient[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 8;
                             };
                             if (returndata.Contains("Sensor Disconnected"))
                             {
-                                data.SensorDisconnected[testions] = true;
+                                data.SensorDisconnected[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 9;
                             };
                             if (returndata.Contains("Too Much Light"))
                             {
-                                data.TooMuchLight[testions] = true;
+                                data.TooMuchLight[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 10;
                             };
                             if (returndata.Contains("Insufficient Light"))
                             {
-                                data.InsufficientLight[testions] = true;
+                                data.InsufficientLight[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 11;
                             };
                             if (returndata.Contains("Interference Detected"))
                             {
-                                data.InterferenceDetected[testions] = true;
+                                data.InterferenceDetected[trendSlot] = true;
                                 alarm_continue = true;
                                 alarm_counter = 12;
                             };
 
                             if (alarm_continue == true)
                             {
-                                Add_Alarm(this, this, testions, time_stamp);
+                                Add_Alarm(this, this, trendSlot, time_stamp);
                             }
 
                             if (alarm_counter != 0)
                             {
-                                Select_this_form(this, this, testions, time_stamp);
+                                Select_this_form(this, this, trendSlot, time_stamp);
                             }
 
                             send_string("MSH ACK^R40^", soc);
@@ -374,8 +374,8 @@ namespace WindowsFormsApplication1
                         // 4. handle R01 message
                         if (returndata.Contains("R01"))
                         {
-                            if (data.NumTrend < testions + 1)
-                                data.NumTrend = testions + 1;
+                            if (data.NumTrend < trendSlot + 1)
+                                data.NumTrend = trendSlot + 1;
                             String stringToSplitOne = returndata_FirstSplitted[1];
 
                             //spo2
@@ -391,7 +391,7 @@ namespace WindowsFormsApplication1
                             String spo2 = splitparse2[1];
 
                             if (spo2 != "-")
-                                data.SPO2[testions] = Convert.ToByte(spo2); ;
+                                data.SPO2[trendSlot] = Convert.ToByte(spo2); ;
 
                             String spo2limits = splitparse2[3];//limit is here
 
@@ -429,13 +429,13 @@ namespace WindowsFormsApplication1
 
                             String pulse = splitparse2[1];
                             if (pulse != "-")
-                                data.Pulse[testions] = Convert.ToByte(pulse); ;
+                                data.Pulse[trendSlot] = Convert.ToByte(pulse); ;
 
-                            if (testions > 0)
-                                if (data.Pulse[testions - 1] == 0 && data.SPO2[testions - 1] == 0 && data.SPO2[testions] != 0 && data.Pulse[testions] != 0)
+                            if (trendSlot > 0)
+                                if (data.Pulse[trendSlot - 1] == 0 && data.SPO2[trendSlot - 1] == 0 && data.SPO2[trendSlot] != 0 && data.Pulse[trendSlot] != 0)
                                 {
-                                    data.Pulse[testions - 1] = data.Pulse[testions];
-                                    data.SPO2[testions - 1] = data.SPO2[testions];
+                                    data.Pulse[trendSlot - 1] = data.Pulse[trendSlot];
+                                    data.SPO2[trendSlot - 1] = data.SPO2[trendSlot];
                                 }
 
                             PulseHL = Convert.ToInt16(pulseHighLimit);
