@@ -39,9 +39,9 @@ namespace WindowsFormsApplication1
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.SpO2HighLimit = new System.Windows.Forms.Label();
             this.SpO2LowLimit = new System.Windows.Forms.Label();
-            this.PusleHighLimit = new System.Windows.Forms.Label();
+            this.PulseHighLimit = new System.Windows.Forms.Label();
             this.PulseLowLimit = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.ShownPulseHighLimit = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // Spo2
@@ -77,7 +77,7 @@ namespace WindowsFormsApplication1
             this.Ward.Size = new System.Drawing.Size(39, 13);
             this.Ward.TabIndex = 4;
             this.Ward.Text = "W:ICU";
-            this.Ward.Click += new System.EventHandler(this.label1_Click);
+            this.Ward.Click += new System.EventHandler(this.Ward_Click);
             // 
             // Pulse
             // 
@@ -138,15 +138,15 @@ namespace WindowsFormsApplication1
             this.SpO2LowLimit.Size = new System.Drawing.Size(0, 13);
             this.SpO2LowLimit.TabIndex = 10;
             // 
-            // PusleHighLimit
+            // PulseHighLimit
             // 
-            this.PusleHighLimit.AutoSize = true;
-            this.PusleHighLimit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.PusleHighLimit.Location = new System.Drawing.Point(312, 28);
-            this.PusleHighLimit.Name = "PusleHighLimit";
-            this.PusleHighLimit.Size = new System.Drawing.Size(0, 13);
-            this.PusleHighLimit.TabIndex = 11;
-            this.PusleHighLimit.Click += new System.EventHandler(this.PusleHighLimit_Click);
+            this.PulseHighLimit.AutoSize = true;
+            this.PulseHighLimit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.PulseHighLimit.Location = new System.Drawing.Point(312, 28);
+            this.PulseHighLimit.Name = "PulseHighLimit";
+            this.PulseHighLimit.Size = new System.Drawing.Size(0, 13);
+            this.PulseHighLimit.TabIndex = 11;
+            this.PulseHighLimit.Click += new System.EventHandler(this.PulseHighLimit_Click);
             // 
             // PulseLowLimit
             // 
@@ -157,15 +157,15 @@ namespace WindowsFormsApplication1
             this.PulseLowLimit.Size = new System.Drawing.Size(0, 13);
             this.PulseLowLimit.TabIndex = 12;
             // 
-            // label1
+            // ShownPulseHighLimit
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.label1.Location = new System.Drawing.Point(312, 36);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(36, 13);
-            this.label1.TabIndex = 13;
-            this.label1.Text = "R:101";
+            this.ShownPulseHighLimit.AutoSize = true;
+            this.ShownPulseHighLimit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
+            this.ShownPulseHighLimit.Location = new System.Drawing.Point(312, 36);
+            this.ShownPulseHighLimit.Name = "ShownPulseHighLimit";
+            this.ShownPulseHighLimit.Size = new System.Drawing.Size(36, 13);
+            this.ShownPulseHighLimit.TabIndex = 13;
+            this.ShownPulseHighLimit.Text = "R:101";
             // 
             // Form2
             // 
@@ -173,9 +173,9 @@ namespace WindowsFormsApplication1
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(356, 92);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.ShownPulseHighLimit);
             this.Controls.Add(this.PulseLowLimit);
-            this.Controls.Add(this.PusleHighLimit);
+            this.Controls.Add(this.PulseHighLimit);
             this.Controls.Add(this.SpO2LowLimit);
             this.Controls.Add(this.SpO2HighLimit);
             this.Controls.Add(this.Bed);
@@ -213,8 +213,8 @@ namespace WindowsFormsApplication1
         private System.Windows.Forms.Timer timer1;
         public System.Windows.Forms.Label SpO2HighLimit;
         public System.Windows.Forms.Label SpO2LowLimit;
-        public System.Windows.Forms.Label PusleHighLimit;
+        public System.Windows.Forms.Label PulseHighLimit;
         public System.Windows.Forms.Label PulseLowLimit;
-        public System.Windows.Forms.Label label1;
+        public System.Windows.Forms.Label ShownPulseHighLimit;
     }
 }

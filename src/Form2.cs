@@ -81,7 +81,7 @@ namespace WindowsFormsApplication1
             this.Focus();
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void Ward_Click(object sender, EventArgs e)
         {
 
         }
@@ -453,7 +453,7 @@ namespace WindowsFormsApplication1
 
 
                             setText(this, PulseLowLimit, pulseLowLimit);
-                            setText(this, label1, pulseHighLimit);//two pulse high limit
+                            setText(this, ShownPulseHighLimit, pulseHighLimit);//two pulse high limit
                             setText(this, SpO2HighLimit, sp02HighLimit);
                             setText(this, SpO2LowLimit, sp02LowLimit);
 
@@ -804,7 +804,7 @@ namespace WindowsFormsApplication1
 
         }
 
-        private void PusleHighLimit_Click(object sender, EventArgs e)
+        private void PulseHighLimit_Click(object sender, EventArgs e)
         {
 
         }

@@ -154,7 +154,7 @@ public class StationTests : IDisposable
 
         Assert.Equal(new[] { "W: ICU", "R: 12", "B: 3" }, new[] { tile.Ward.Text, tile.Room.Text, tile.Bed.Text });
         Assert.Equal(new[] { "96", "130" }, new[] { tile.SPO2Number.Text, tile.PulseNumber.Text });
-        Assert.Equal(new[] { "100", "90", "120", "50" }, new[] { tile.SpO2HighLimit.Text, tile.SpO2LowLimit.Text, tile.label1.Text, tile.PulseLowLimit.Text });
+        Assert.Equal(new[] { "100", "90", "120", "50" }, new[] { tile.SpO2HighLimit.Text, tile.SpO2LowLimit.Text, tile.ShownPulseHighLimit.Text, tile.PulseLowLimit.Text });
         Assert.Equal(Color.Black, tile.SPO2Number.ForeColor);
         Assert.Equal(Color.Red, tile.PulseNumber.ForeColor);
         Assert.Equal(3, tile.data.NumTrend);
