@@ -165,7 +165,6 @@ namespace WindowsFormsApplication1
 
                     try
                     {
-                        string returndata_FirstSegment = returndata;
                         string[] returndata_FirstSplitted, splitparse1, splitparse2, splitparse3;
                         string DeviceName, SerialNumber, WardString, RoomString, BedString;
                     
@@ -178,7 +177,7 @@ namespace WindowsFormsApplication1
                         //III. 1. We seperate the message into 3  
                         String[] split = { "\\&|" };
 
-                        returndata_FirstSplitted = returndata_FirstSegment.Split(split, StringSplitOptions.None);
+                        returndata_FirstSplitted = returndata.Split(split, StringSplitOptions.None);
 
                         String stringToSplit = returndata_FirstSplitted[1];
 
@@ -198,9 +197,8 @@ namespace WindowsFormsApplication1
                         second_string = "";
 
 
-                        String firstpartOfMS = returndata_FirstSplitted[1];
                         split = new string[] { "|||" };
-                        splitparse1 = firstpartOfMS.Split(split, StringSplitOptions.None);
+                        splitparse1 = stringToSplit.Split(split, StringSplitOptions.None);
 
                         year_string = year_string + splitparse1[1][0] + splitparse1[1][1] + splitparse1[1][2] + splitparse1[1][3];
                         month_string = month_string + splitparse1[1][4] + splitparse1[1][5];
@@ -218,15 +216,14 @@ namespace WindowsFormsApplication1
                         {
                             time_stamp = new System.DateTime(Convert.ToInt16(year_string), Convert.ToInt16(month_string), Convert.ToInt16(day_string), Convert.ToInt16(hour_string), Convert.ToInt16(minute_string), Convert.ToInt16(second_string));
                         }
-                        catch (Exception et)
+                        catch (Exception)
                         { }
 
 
                         // get the deviceName, ward, room and bed names and setText
 
-                        string returndata_msh = returndata;
                         split = new String[] { "PV1|1|I|" };
-                        returndata_FirstSplitted = returndata_msh.Split(split, StringSplitOptions.None);
+                        returndata_FirstSplitted = returndata.Split(split, StringSplitOptions.None);
                         String returndata_2ndpart = returndata_FirstSplitted[1];
                         split = new String[] { "\r" };
                         splitparse3 = returndata_2ndpart.Split(split, StringSplitOptions.None);
@@ -391,7 +388,7 @@ namespace WindowsFormsApplication1
                             String spo2 = splitparse2[1];
 
                             if (spo2 != "-")
-                                data.SPO2[trendSlot] = Convert.ToByte(spo2); ;
+                                data.SPO2[trendSlot] = Convert.ToByte(spo2);
 
                             String spo2limits = splitparse2[3];//limit is here
 
@@ -406,11 +403,10 @@ namespace WindowsFormsApplication1
 
 
                             //pulse
-                            String stringToSplitNum2 = returndata_FirstSplitted[1];
 
                             String[] stringToSplitOne2 = { "_RATE^MDC|" };
 
-                            splitparse1 = stringToSplitNum2.Split(stringToSplitOne2, StringSplitOptions.None);
+                            splitparse1 = stringToSplitOne.Split(stringToSplitOne2, StringSplitOptions.None);
 
                             String pulsedata = splitparse1[1];
 
@@ -429,7 +425,7 @@ namespace WindowsFormsApplication1
 
                             String pulse = splitparse2[1];
                             if (pulse != "-")
-                                data.Pulse[trendSlot] = Convert.ToByte(pulse); ;
+                                data.Pulse[trendSlot] = Convert.ToByte(pulse);
 
                             if (trendSlot > 0)
                                 if (data.Pulse[trendSlot - 1] == 0 && data.SPO2[trendSlot - 1] == 0 && data.SPO2[trendSlot] != 0 && data.Pulse[trendSlot] != 0)
@@ -556,9 +552,8 @@ namespace WindowsFormsApplication1
 
             char[] chars = new char[recvBytes];
             Decoder d = Encoding.UTF8.GetDecoder();
-            int charLen = d.GetChars(recv, 0, recvBytes, chars, 0);
+            d.GetChars(recv, 0, recvBytes, chars, 0);
             System.String returndata = new System.String(chars);
-            returndata = new System.String(chars);
 
             return returndata;
         }
@@ -583,7 +578,7 @@ namespace WindowsFormsApplication1
                     ctrl.Text = text;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
 
 
@@ -643,10 +638,9 @@ namespace WindowsFormsApplication1
 
         void send_string(string op, Socket soc)
         {
-            int bytesSent;
             byte[] send;
             send = Encoding.UTF8.GetBytes(op);
-            bytesSent = soc.Send(send);
+            soc.Send(send);
         }
 
 
