@@ -174,7 +174,7 @@ namespace WindowsFormsApplication1
                         bool alarm_continue;
                         int trendSlot;
 
-                        //III. 1. We seperate the message into 3  
+                        //We separate the message into 3  
                         String[] split = { "\\&|" };
 
                         returndata_FirstSplitted = returndata.Split(split, StringSplitOptions.None);
@@ -271,7 +271,7 @@ namespace WindowsFormsApplication1
 
 
 
-                        // 3. handle R40 message
+                        // handle R40 message
                         if (returndata.Contains("R40"))
                         {
                             alarm_counter = 0;
@@ -368,7 +368,7 @@ namespace WindowsFormsApplication1
 
                     
 
-                        // 4. handle R01 message
+                        // handle R01 message
                         if (returndata.Contains("R01"))
                         {
                             if (data.NumTrend < trendSlot + 1)
