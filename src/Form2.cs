@@ -20,7 +20,7 @@ namespace WindowsFormsApplication1
     {
         //a delegate
         private delegate void SetTextCallback(Form form, Control ctrl, string text);
-        private delegate void SetTextCallback1(Form form, Control ctrl, int number, DateTime t);
+        private delegate void AlarmCallback(Form form, Control ctrl, int number, DateTime t);
         private delegate void SetTextCallback2(Form form, Control ctrl);
 
 
@@ -609,7 +609,7 @@ namespace WindowsFormsApplication1
             // If these threads are different, it returns true.
             if (ctrl.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(Add_Alarm);
+                AlarmCallback d = new AlarmCallback(Add_Alarm);
                 form.Invoke(d, new object[] { form, ctrl, number, t });
             }
             else
@@ -625,7 +625,7 @@ namespace WindowsFormsApplication1
             // If these threads are different, it returns true.
             if (ctrl.InvokeRequired)
             {
-                SetTextCallback1 d = new SetTextCallback1(Select_this_form);
+                AlarmCallback d = new AlarmCallback(Select_this_form);
                 form.Invoke(d, new object[] { form, ctrl, number, t });
             }
             else
