@@ -128,7 +128,7 @@ namespace WindowsFormsApplication1
             foreach (Control c in this.Controls)
             {
 
-                c.MouseDown += SPO2Number_Click;
+                c.MouseDown += Tile_MouseDown;
 
             }
 
@@ -657,7 +657,7 @@ namespace WindowsFormsApplication1
 
         }
 
-        private void SPO2Number_Click(object sender, MouseEventArgs e)
+        private void Tile_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button.ToString() == "Left")
             { 
@@ -700,7 +700,7 @@ namespace WindowsFormsApplication1
         private void Form2_MouseDown(object sender, MouseEventArgs e)
         {
             
-            SPO2Number_Click(sender, e);
+            Tile_MouseDown(sender, e);
         }
 
         private void SPO2Number_Click(object sender, EventArgs e)
